@@ -1,0 +1,35 @@
+using UnityEngine;
+
+namespace UnitySampleAssets.Vehicles.Car
+{
+    public class CarSelfRighting : MonoBehaviour
+    {
+        private float lastOkTime;
+        [SerializeField]
+        private float waitTime = 3f;
+        [SerializeField]
+        private float velocityThreshold = 1f;
+
+        private void Update()
+        {
+            // Being upright or moving faster than velocityThreshold restarts the timer, so only a
+            // tipped, near-still car counts down.
+            if (base.transform.up.y > 0f || base.rigidbody.velocity.magnitude > this.velocityThreshold)
+            {
+                this.lastOkTime = Time.time;
+            }
+            // Rights the car once it has stayed tipped for waitTime seconds, 3 by default.
+            if (Time.time > (this.lastOkTime + this.waitTime))
+            {
+                this.RightCar();
+            }
+        }
+
+        private void RightCar()
+        {
+            base.transform.position += Vector3.up;
+            // LookRotation with the default up keeps the heading and clears any roll.
+            base.transform.rotation = Quaternion.LookRotation(base.transform.forward);
+        }
+    }
+}
