@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class MenuTests : Scenes
+{
+	[Fact]
+	public void MainMenuStartsWithSoundOnAndPlayLoadsTruckSelection ()
+	{
+		var menu = Script<MainMenuScript> ();
+		Frames ();
+		Assert.Equal (1, PlayerPrefs.GetInt ("SoundValue"));
+		Assert.True (menu.MainMenuSound.isPlaying);
+		Assert.True (menu.listner.activeSelf);
+		menu.MenuButtonHandler (Button<Button> ("Play"));
+		Assert.Equal ("TruckSelection", Application.loadedLevelName);
+	}
+}
