@@ -10,6 +10,14 @@ public class cube1RayCast : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
+        RaycastHit Hit;
+
+        // Like its three siblings, this sensor's downward ray sets its parked flag.
+        if (Physics.Raycast(transform.position, transform.TransformDirection(Vector3.down), out Hit, 100))
+        {
+            Constants.cube1Parked = Hit.collider.gameObject.tag == "parkingPlace" || Hit.collider.gameObject.tag == "Destination_Pad";
+        }
+
         // Exactly 1000 completes the level, except on levels 4, 7 and 9. Level 10 both completes
         // and sets the second-objective flag.
         if (Constants.WaterSeedCounter == 1000 && Constants.LevelNumber != 4 && Constants.LevelNumber != 7 && Constants.LevelNumber != 9)
@@ -41,8 +49,6 @@ public class cube1RayCast : MonoBehaviour {
         {
             Constants.isLevelComplete = true;
         }
-
-        RaycastHit Hit;
 
         Vector3 fwd = transform.TransformDirection(Vector3.forward);
 

@@ -1,5 +1,5 @@
 using UnityEngine;
-using UnityEngine.UI;
+using static Make;
 using Xunit;
 
 public class MenuTests : Scenes
@@ -12,7 +12,7 @@ public class MenuTests : Scenes
 		Assert.Equal (1, PlayerPrefs.GetInt ("SoundValue"));
 		Assert.True (menu.MainMenuSound.isPlaying);
 		Assert.True (menu.listner.activeSelf);
-		menu.MenuButtonHandler (Button<Button> ("Play"));
+		menu.MenuButtonHandler (Button ("Play"));
 		Assert.Equal ("TruckSelection", Application.loadedLevelName);
 	}
 }
