@@ -80,7 +80,7 @@ public class JoyStickObjectMovementScript : MonoBehaviour
 			animation.Stop ("RunLoop");
 			animation.Stop ("Idle");
 			animation.Play ("Aming");
-		
+			return;
 		}
 
 		

@@ -14,7 +14,7 @@ public class Way_Points : MonoBehaviour {
 
     private bool follow = true;
 
-    void start()
+    void Start()
     {
         follow = false;
         Debug.Log("TrainWayPointFollow starts");

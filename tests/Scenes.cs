@@ -11,12 +11,21 @@ using Xunit;
 /// </summary>
 public abstract class Scenes
 {
+	static readonly FieldInfo [] constants = typeof (Constants).GetFields (BindingFlags.Public | BindingFlags.Static);
+	static readonly object [] firstValues = Array.ConvertAll (constants, field => field.GetValue (null));
+
 	protected Scenes ()
 	{
 		EngineLoop.Reset ();
-		foreach (FieldInfo field in typeof (Constants).GetFields (BindingFlags.Public | BindingFlags.Static))
-			field.SetValue (null, field.FieldType.IsValueType ? Activator.CreateInstance (field.FieldType) : null);
-		typeof (Constants).TypeInitializer.Invoke (null, null);
+		for (int i = 0; i < constants.Length; i++)
+			constants [i].SetValue (null, firstValues [i]);
+	}
+
+	/// <summary>Hides the objects that a scene would start hidden.</summary>
+	protected static void Hide (params GameObject [] hidden)
+	{
+		foreach (GameObject o in hidden)
+			o.SetActive (false);
 	}
 
 	protected static void Frames (int count = 1)
