@@ -101,16 +101,6 @@ public class DrivingTests : Scenes
 		Assert.True (car.transform.up.y < 0);
 	}
 
-	static JoyStick Joystick ()
-	{
-		var stick = Obj ("Stick", z: 10).AddComponent<JoyStick> ();
-		stick.gameObject.AddComponent<BoxCollider> ();
-		stick.cameraObject = Obj ("HudCamera");
-		stick.cameraObject.AddComponent<Camera> ();
-		Frames ();
-		return stick;
-	}
-
 	[Fact]
 	public void JoystickFollowsTheMouseClampedToItsRadiusAndReturns ()
 	{

@@ -2,6 +2,7 @@ using System;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static Make;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
@@ -32,5 +33,15 @@ public abstract class Scenes
 	{
 		for (int i = 0; i < count; i++)
 			EngineLoop.Frame ();
+	}
+
+	protected static JoyStick Joystick ()
+	{
+		var stick = Obj ("Stick", z: 10).AddComponent<JoyStick> ();
+		stick.gameObject.AddComponent<BoxCollider> ();
+		stick.cameraObject = Obj ("HudCamera");
+		stick.cameraObject.AddComponent<Camera> ();
+		Frames ();
+		return stick;
 	}
 }
