@@ -156,6 +156,9 @@ public class DrivingTests : Scenes
 			Assert.True (police.animation.IsPlaying (clip), clip);
 		}
 		Assert.True (police.transform.position.z > 0);
+		stick.transform.position = new Vector3 (0.5f, 0, 10);
+		Frames ();
+		Assert.Equal (0.5f, police.transform.eulerAngles.y, 3);
 		Input.PressButton ("Jump");
 		Frames ();
 		Assert.True (police.transform.position.y > 0);

@@ -77,6 +77,25 @@ public class ParkingTests : Scenes
 	}
 
 	[Fact]
+	public void OnLevelEightOnlyTheSecondDestinationCompletes ()
+	{
+		Constants.LevelNumber = 8;
+		GameObject truck = Vehicle ();
+		Obj ("Destination_Cube", x: 20);
+		Obj ("OutPosition", x: 3);
+		var drop = Civilians<Level1_CivillianDestination> (truck);
+		drop.destination1 = Pad ("Destination_Pad");
+		drop.destination2 = Pad ("Destination_Pad", 20);
+		Hide (drop.destination2);
+		EngineLoop.Run (4.5f);
+		Assert.True (drop.destination2.activeSelf);
+		Assert.False (Constants.isLevelComplete);
+		truck.transform.position = new Vector3 (20, 0, 0);
+		EngineLoop.Run (4.5f);
+		Assert.True (Constants.isLevelComplete);
+	}
+
+	[Fact]
 	public void OnLevelFiveTheSecondFuelPadCompletesTheLevel ()
 	{
 		Constants.LevelNumber = 5;
