@@ -36,8 +36,6 @@ namespace UnityEngine
 		internal static void RunCoroutines ()
 		{
 			foreach (var entry in routines.ToArray ()) {
-				if (!routines.Contains (entry))
-					continue;
 				if (!entry.owner.gameObject.inScene || !entry.owner.gameObject.activeInHierarchy) {
 					routines.Remove (entry);
 				} else if (frame >= entry.frame && Time.time >= entry.time) {
