@@ -24,10 +24,8 @@ namespace UnityEngine
 			Physics.Reset ();
 		}
 
-		/// <summary>Runs the body up to its first yield, then keeps it until what it waits for is done.</summary>
-		internal static void StartCoroutine (MonoBehaviour owner, IEnumerator routine) => Advance (owner, routine);
-
-		static void Advance (MonoBehaviour owner, IEnumerator routine)
+		/// <summary>Runs the body up to its next yield, then keeps it until what it waits for is done.</summary>
+		internal static void Advance (MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine.MoveNext ())
 				routines.Add ((owner, routine, frame + 1, Time.time + (routine.Current is WaitForSeconds wait ? wait.seconds : 0)));

@@ -114,7 +114,7 @@ namespace UnityEngine
 		internal bool started;
 		bool awake;
 
-		public void StartCoroutine (IEnumerator routine) => Scene.StartCoroutine (this, routine);
+		public void StartCoroutine (IEnumerator routine) => Scene.Advance (this, routine);
 
 		internal void Wake ()
 		{

@@ -20,8 +20,12 @@ namespace UnityEngine
 		public Vector3 size { get; set; } = new Vector3 (1, 1, 1);
 
 		internal bool live => enabled && gameObject.inScene && gameObject.activeInHierarchy;
-		internal Vector3 min => transform.position + center - Vector3.Scale (size, transform.lossyScale) / 2;
-		internal Vector3 max => transform.position + center + Vector3.Scale (size, transform.lossyScale) / 2;
+
+		internal (BoxCollider box, Vector3 min, Vector3 max) Bounds ()
+		{
+			Vector3 middle = transform.position + center, half = Vector3.Scale (size, transform.lossyScale) / 2;
+			return (this, middle - half, middle + half);
+		}
 	}
 
 	public class WheelCollider : Collider
@@ -102,8 +106,8 @@ namespace UnityEngine
 			Vector3 d = direction.normalized;
 			hitInfo = default;
 			float nearest = maxDistance;
-			foreach (BoxCollider box in Boxes ()) {
-				float enter = Entry (origin, d, box.min, box.max);
+			foreach ((BoxCollider box, Vector3 min, Vector3 max) in Boxes ()) {
+				float enter = Entry (origin, d, min, max);
 				if (enter > 0 && enter <= nearest) {
 					nearest = enter;
 					hitInfo = new RaycastHit { collider = box, distance = enter, point = origin + d * enter };
@@ -129,9 +133,11 @@ namespace UnityEngine
 			return exit >= enter ? enter : -1;
 		}
 
-		static BoxCollider [] Boxes () => Scene.objects.SelectMany (o => o.components.OfType<BoxCollider> ()).Where (b => b.live).ToArray ();
+		/// <summary>The live boxes with their world bounds, worked out once per call.</summary>
+		static (BoxCollider box, Vector3 min, Vector3 max) [] Boxes () =>
+			Scene.objects.SelectMany (o => o.components.OfType<BoxCollider> ()).Where (b => b.live).Select (b => b.Bounds ()).ToArray ();
 
-		static bool Overlap (BoxCollider a, BoxCollider b) =>
+		static bool Overlap ((BoxCollider box, Vector3 min, Vector3 max) a, (BoxCollider box, Vector3 min, Vector3 max) b) =>
 			a.min.x <= b.max.x && b.min.x <= a.max.x && a.min.y <= b.max.y && b.min.y <= a.max.y && a.min.z <= b.max.z && b.min.z <= a.max.z;
 
 		/// <summary>The step after FixedUpdate: bodies and agents move, then new overlaps are told.</summary>
@@ -145,12 +151,12 @@ namespace UnityEngine
 				if (agent != null && agent.enabled)
 					agent.Step ();
 			}
-			BoxCollider [] boxes = Boxes ();
+			var boxes = Boxes ();
 			var now = new HashSet<(BoxCollider, BoxCollider)> ();
 			for (int i = 0; i < boxes.Length; i++)
 				for (int j = i + 1; j < boxes.Length; j++)
-					if (boxes [i].gameObject != boxes [j].gameObject && Overlap (boxes [i], boxes [j]))
-						now.Add ((boxes [i], boxes [j]));
+					if (boxes [i].box.gameObject != boxes [j].box.gameObject && Overlap (boxes [i], boxes [j]))
+						now.Add ((boxes [i].box, boxes [j].box));
 			foreach ((BoxCollider a, BoxCollider b) in now.Except (touching).ToArray ()) {
 				if (a.isTrigger || b.isTrigger) {
 					a.gameObject.SendMessage ("OnTriggerEnter", b);
