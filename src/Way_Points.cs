@@ -16,7 +16,6 @@ public class Way_Points : MonoBehaviour {
 
     void Start()
     {
-        follow = false;
         Debug.Log("TrainWayPointFollow starts");
         //set custom node on start
         if (isCustomStart)

@@ -231,7 +231,7 @@ public class DrivingTests : Scenes
 	}
 
 	[Fact]
-	public void PathFollowerGoesNodeToNodeAndWrapsOnACircularPath ()
+	public void PathFollowersGoNodeToNodeAndWrapOnACircularPath ()
 	{
 		var path = Obj ("Path").AddComponent<PathWay> ();
 		path.isCircular = true;
@@ -243,6 +243,11 @@ public class DrivingTests : Scenes
 		follower.turnSpeed = 600;
 		follower.isCustomStart = true;
 		follower.objectToMoveTowards = path.transform.GetChild (1);
+		var bus = Obj ("Bus", z: -5).AddComponent<Way_Points> ();
+		bus.path = path;
+		bus.speed = 60;
+		bus.turnSpeed = 600;
+		bus.objectToMoveTowards = path.transform.GetChild (0);
 		Frames ();
 		Assert.Equal (new [] { "N0", "N1", "N2" }, System.Array.ConvertAll (path.nodes, n => n.name));
 		Assert.Equal (1, follower.currentNodeIndex);
@@ -250,6 +255,9 @@ public class DrivingTests : Scenes
 		Assert.True (follower.transform.position.x > 7);
 		Assert.Equal (0, follower.currentNodeIndex);
 		Assert.Same (path.nodes [0], follower.objectToMoveTowards);
+		Assert.Equal (1, bus.currentNodeIndex);
+		Assert.Same (path.nodes [1], bus.objectToMoveTowards);
+		Assert.True (bus.transform.position.x > 0);
 
 		follower.setNewPath (path);
 		Vector3 held = follower.transform.position;

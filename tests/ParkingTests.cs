@@ -64,6 +64,7 @@ public class ParkingTests : Scenes
 		GameObject truck = Vehicle ();
 		Obj ("Destination_Cube", x: 20);
 		Obj ("OutPosition", x: 3);
+		Obj ("Wall", y: 2.5f, z: 10).AddComponent<BoxCollider> ().size = new Vector3 (20, 5, 1);
 		var drop = Civilians<Level1_CivillianDestination> (truck);
 		drop.destination1 = Pad ("Destination_Pad");
 		Frames (2);

@@ -58,13 +58,13 @@ namespace UnityEngine
 				behaviour.Wake ();
 				behaviour.Call ("Start");
 			}
-			foreach (MonoBehaviour behaviour in Live ())
+			foreach (MonoBehaviour behaviour in Started ())
 				behaviour.Call ("FixedUpdate");
 			Physics.Step ();
-			foreach (MonoBehaviour behaviour in Live ())
+			foreach (MonoBehaviour behaviour in Started ())
 				behaviour.Call ("Update");
 			Scene.RunCoroutines ();
-			foreach (MonoBehaviour behaviour in Live ())
+			foreach (MonoBehaviour behaviour in Started ())
 				behaviour.Call ("LateUpdate");
 			Input.EndFrame ();
 		}
@@ -89,6 +89,9 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Live () =>
 			Scene.behaviours.ToArray ().Where (b => b.enabled && b.gameObject.inScene && b.gameObject.activeInHierarchy);
+
+		/// <summary>A script enabled or shown during a frame gets its Start before its first update.</summary>
+		static IEnumerable<MonoBehaviour> Started () => Live ().Where (b => b.started);
 	}
 
 	public static class Time

@@ -134,7 +134,8 @@ namespace UnityEngine
 			try {
 				method.Invoke (this, method.GetParameters ().Length == 0 ? null : new [] { value });
 			} catch (TargetInvocationException e) {
-				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (e.InnerException).Throw ();
+				// The engine logs an exception thrown out of a script's message and goes on.
+				Debug.Log (e.InnerException);
 			}
 		}
 	}
