@@ -31,6 +31,16 @@ public static class Make
 		return script;
 	}
 
+	/// <summary>Four wheel colliders under the driven object: the first two steer, the last two drive.</summary>
+	public static void Wheels (DriveScript drive)
+	{
+		drive.wheels = new Transform [4];
+		for (int i = 0; i < 4; i++)
+			drive.wheels [i] = Obj ("Wheel" + i, drive.gameObject).AddComponent<WheelCollider> ().transform;
+		drive.frontWheels = new [] { drive.wheels [0], drive.wheels [1] };
+		drive.powerWheels = new [] { drive.wheels [2], drive.wheels [3] };
+	}
+
 	/// <summary>A UI button; the scripts' handlers read its tag.</summary>
 	public static UnityEngine.UI.Button Button (string tag) => Obj (tag, tag: tag).AddComponent<UnityEngine.UI.Button> ();
 }

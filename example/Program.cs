@@ -56,11 +56,7 @@ static class Program
 		truck.AddComponent<Rigidbody> ().mass = 1000;
 		Script<HudCameraScript> (Obj ("HudCamera"));
 		var drive = Script<DriveScript> (truck);
-		drive.wheels = new Transform [4];
-		for (int i = 0; i < 4; i++)
-			drive.wheels [i] = Obj ("Wheel" + i, truck).AddComponent<WheelCollider> ().transform;
-		drive.frontWheels = new [] { drive.wheels [0], drive.wheels [1] };
-		drive.powerWheels = new [] { drive.wheels [2], drive.wheels [3] };
+		Wheels (drive);
 		drive.visibleWheels = drive.visibleFrontWheels = new Transform [0];
 		var spray = Script<FireRayCast> (Obj ("Nozzle", truck, x: 50, y: 0.5f, z: 52.5f));
 

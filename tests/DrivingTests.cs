@@ -12,11 +12,7 @@ public class DrivingTests : Scenes
 		GameObject truck = Obj ("firetruck", tag: "Vehicle");
 		truck.AddComponent<Rigidbody> ().mass = 1000;
 		var drive = truck.AddComponent<DriveScript> ();
-		drive.wheels = new Transform [4];
-		for (int i = 0; i < 4; i++)
-			drive.wheels [i] = Obj ("Wheel" + i, truck).AddComponent<WheelCollider> ().transform;
-		drive.frontWheels = new [] { drive.wheels [0], drive.wheels [1] };
-		drive.powerWheels = new [] { drive.wheels [2], drive.wheels [3] };
+		Wheels (drive);
 		drive.visibleFrontWheels = new [] { Obj ("VisibleFront", truck).transform };
 		drive.visibleWheels = new [] { Obj ("VisibleRear", truck).transform };
 		drive.centerOfMass_ = new Vector3 (0, -1, 0);
