@@ -77,14 +77,15 @@ public class Way_Points : MonoBehaviour {
     private void checkAndChangeNextNode()
     {
         // A node counts as reached within 2 units, and the object then aims at the next node.
-        if ((transform.position - path.nodes[currentNodeIndex].transform.position).magnitude < 2)
+        bool reached = (transform.position - path.nodes[currentNodeIndex].transform.position).magnitude < 2;
+        if (reached && currentNodeIndex < path.nodes.Length - 1)
         {
             currentNodeIndex++;
 			objectToMoveTowards = path.nodes[currentNodeIndex];
         }
 
-        // On a circular path the index wraps to 0 as soon as it equals the last node index.
-        if (path.isCircular && (path.nodes.Length-1) == (currentNodeIndex) )
+        // On a circular path the index wraps to 0 once the last node is reached.
+        else if (reached && path.isCircular && (path.nodes.Length-1) == (currentNodeIndex) )
         {
             currentNodeIndex = 0;
 			objectToMoveTowards = path.nodes[currentNodeIndex];

@@ -249,11 +249,16 @@ public class DrivingTests : Scenes
 		Assert.Equal (1, follower.currentNodeIndex);
 		Frames (14);
 		Assert.True (follower.transform.position.x > 7);
-		Assert.Equal (0, follower.currentNodeIndex);
-		Assert.Same (path.nodes [0], follower.objectToMoveTowards);
+		Assert.Same (path.nodes [2], follower.objectToMoveTowards);
 		Assert.Equal (1, bus.currentNodeIndex);
 		Assert.Same (path.nodes [1], bus.objectToMoveTowards);
 		Assert.True (bus.transform.position.x > 0);
+		Frames (12);
+		Assert.Equal (0, follower.currentNodeIndex);
+		Assert.Same (path.nodes [0], follower.objectToMoveTowards);
+		path.isCircular = false;
+		Frames (30);
+		Assert.Equal (2, bus.currentNodeIndex);
 
 		follower.setNewPath (path);
 		Vector3 held = follower.transform.position;
