@@ -70,6 +70,8 @@ public class JoyStickObjectMovementScript : MonoBehaviour
 		if (Input.GetButtonDown ("Jump"))
 			moveDirection.y = jumpSpeed;  
 
+		if (character.isGrounded && moveDirection.y < 0)
+			moveDirection.y = 0;
 		moveDirection.y -= 13f * Time.deltaTime; 
 
 

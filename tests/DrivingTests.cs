@@ -140,6 +140,7 @@ public class DrivingTests : Scenes
 	{
 		JoyStick stick = Joystick ();
 		stick.radius = 1;
+		Obj ("Ground", y: -0.5f).AddComponent<BoxCollider> ();
 		GameObject police = Obj ("Police");
 		police.AddComponent<CharacterController> ();
 		police.AddComponent<Animation> ();
@@ -155,9 +156,15 @@ public class DrivingTests : Scenes
 		stick.transform.position = new Vector3 (0.5f, 0, 10);
 		Frames ();
 		Assert.Equal (0.5f, police.transform.eulerAngles.y, 3);
+		stick.transform.position = new Vector3 (0, 0, 10);
 		Input.PressButton ("Jump");
 		Frames ();
 		Assert.True (police.transform.position.y > 0);
+		Frames (240);
+		Assert.Equal (0, police.transform.position.y);
+		stick.transform.position = new Vector3 (0, 1, 10);
+		Frames (4);
+		Assert.InRange (police.transform.position.y, -0.1f, -0.01f);
 		Constants.PoliceAnimation = true;
 		Frames ();
 		Assert.True (police.animation.IsPlaying ("Aming"));

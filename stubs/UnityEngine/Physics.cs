@@ -39,7 +39,19 @@ namespace UnityEngine
 
 	public class CharacterController : Collider
 	{
-		public void Move (Vector3 motion) => transform.position += motion;
+		const float skin = 0.1f;
+
+		/// <summary>Whether the last Move ended on a box below.</summary>
+		public bool isGrounded { get; private set; }
+
+		/// <summary>Moves by motion; a downward move stops on the top of a box below its position.</summary>
+		public void Move (Vector3 motion)
+		{
+			RaycastHit ground = default;
+			isGrounded = motion.y < 0 && Physics.Raycast (transform.position + Vector3.up * skin, Vector3.down, out ground, skin - motion.y);
+			transform.position += isGrounded ? new Vector3 (motion.x, ground.point.y - transform.position.y, motion.z) : motion;
+		}
+
 		/// <summary>Moves by speed over this frame, ignoring y.</summary>
 		public void SimpleMove (Vector3 speed) => transform.position += new Vector3 (speed.x, 0, speed.z) * Time.deltaTime;
 	}
