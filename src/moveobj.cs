@@ -13,10 +13,10 @@ public class moveobj : MonoBehaviour {
 	void Update () {
 
         NavMeshAgent nav = GetComponent<NavMeshAgent>();
-        // The destination is reassigned every frame. Which target the agent heads for depends on
-        // whether it reads back equal to target1's position.
-        nav.destination = target1.transform.position;
-        if (nav.destination == target1.transform.position)
+        // The agent heads for target1 and, once there, for target2.
+        if (nav.destination != target2.transform.position)
+            nav.destination = target1.transform.position;
+        if (transform.position == target1.transform.position)
             nav.destination = target2.transform.position;
 	}
 }

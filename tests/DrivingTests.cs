@@ -326,7 +326,9 @@ public class DrivingTests : Scenes
 		Frames (5);
 		Assert.Equal (5, walker.transform.position.x, 3);
 		Assert.Equal (0.5f, civilian.transform.position.x, 3);
-		Assert.Equal ((0, -4), (mover.transform.position.x, mover.transform.position.z));
+		Assert.Equal ((4, 0), (mover.transform.position.x, mover.transform.position.z));
 		Assert.True (pushed.transform.position.z > 0);
+		Frames (10);
+		Assert.True (mover.transform.position.z < 0);
 	}
 }
