@@ -83,8 +83,7 @@ public class DriveScript : MonoBehaviour {
 		}
 		
 
-		// Motor torque is written only in the else branch, so while braking the power wheels keep
-		// the torque from the last unbraked frame.
+		// While braking the power wheels get no motor torque.
 		if(brake >0){
 			CenterOfMass=centerOfMass_brake;
 			for (int i = 0; i < frontWheels.Length; i++){
@@ -96,6 +95,7 @@ public class DriveScript : MonoBehaviour {
 			for (int i = 0; i < powerWheels.Length; i++){
 				WheelCollider Wheel = (WheelCollider)powerWheels[i].transform.gameObject.GetComponent("WheelCollider");
 				Wheel.brakeTorque =brake ;
+				Wheel.motorTorque = 0;
 			}	
 		}else {
 			CenterOfMass=centerOfMass_;

@@ -26,7 +26,8 @@ public class FlashingTextScript : MonoBehaviour
 				while (isBlinking) {
 						flashingText.text = blankText;
 						yield return new WaitForSeconds (0.5f);
-						flashingText.text = textToFlash;
+						if (isBlinking)
+								flashingText.text = textToFlash;
 						yield return new WaitForSeconds (0.5f);
 				}
 		}

@@ -60,7 +60,7 @@ public class JoyStick : MonoBehaviour
 
                 }
 
-                if (Input.GetTouch(i).phase == TouchPhase.Ended)
+                if (Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled)
                 {
                     if (Input.GetTouch(i).fingerId == fingerId)
                     {
@@ -75,12 +75,13 @@ public class JoyStick : MonoBehaviour
         {
             ray = _camera.ScreenPointToRay(Input.mousePosition);
 
-            if (Input.GetMouseButtonDown(0))
+            if (Input.GetMouseButtonDown(0) && Physics.Raycast(ray, out hit) && hit.collider.transform == transform)
             {
+                fingerId = 0;
                 OnMouseDownEvent(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
             }
 
-            if (Input.GetMouseButton(0))
+            if (Input.GetMouseButton(0) && fingerId == 0)
             {
                 OnMouseDragEvent(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
             }
@@ -88,6 +89,7 @@ public class JoyStick : MonoBehaviour
             if (Input.GetMouseButtonUp(0))
             {
                 OnMouseUpEvent(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
+                fingerId = -1;
             }
 
 

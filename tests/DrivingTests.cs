@@ -43,7 +43,7 @@ public class DrivingTests : Scenes
 		Frames (2);
 		Assert.Equal (50, Wheel (drive, 3).brakeTorque);
 		Assert.Equal (25, Wheel (drive, 0).brakeTorque);
-		Assert.Equal (30, Wheel (drive, 3).motorTorque);
+		Assert.Equal (0, Wheel (drive, 3).motorTorque);
 		Assert.Equal (new Vector3 (0, -1, 1), drive.rigidbody.centerOfMass);
 		drive.releaseBreak ();
 		Frames ();

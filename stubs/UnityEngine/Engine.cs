@@ -189,7 +189,8 @@ namespace UnityEngine
 	{
 		Began,
 		Moved,
-		Ended
+		Ended,
+		Canceled
 	}
 
 	public struct Touch
