@@ -85,7 +85,7 @@ public class Way_Points : MonoBehaviour {
         }
 
         // On a circular path the index wraps to 0 once the last node is reached.
-        else if (reached && path.isCircular && (path.nodes.Length-1) == (currentNodeIndex) )
+        else if (reached && path.isCircular)
         {
             currentNodeIndex = 0;
 			objectToMoveTowards = path.nodes[currentNodeIndex];
