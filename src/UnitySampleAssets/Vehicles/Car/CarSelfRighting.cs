@@ -14,22 +14,22 @@ namespace UnitySampleAssets.Vehicles.Car
         {
             // Being upright or moving faster than velocityThreshold restarts the timer, so only a
             // tipped, near-still car counts down.
-            if (base.transform.up.y > 0f || base.rigidbody.velocity.magnitude > this.velocityThreshold)
+            if (transform.up.y > 0f || rigidbody.velocity.magnitude > velocityThreshold)
             {
-                this.lastOkTime = Time.time;
+                lastOkTime = Time.time;
             }
             // Rights the car once it has stayed tipped for waitTime seconds, 3 by default.
-            if (Time.time > (this.lastOkTime + this.waitTime))
+            if (Time.time > lastOkTime + waitTime)
             {
-                this.RightCar();
+                RightCar();
             }
         }
 
         private void RightCar()
         {
-            base.transform.position += Vector3.up;
+            transform.position += Vector3.up;
             // LookRotation with the default up keeps the heading and clears any roll.
-            base.transform.rotation = Quaternion.LookRotation(base.transform.forward);
+            transform.rotation = Quaternion.LookRotation(transform.forward);
         }
     }
 }
