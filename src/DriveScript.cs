@@ -35,14 +35,14 @@ public class DriveScript : MonoBehaviour {
 
 	private GameObject hudCameraObj;
 	private HudCameraScript hudScript;
-	int Platform;
+	RuntimePlatform Platform;
 	GameObject gameplay;
 
 	// Use this for initialization
 	void Start () {
 		// Start uses the normal centre of mass. Update applies it to the rigidbody each frame.
 		CenterOfMass=centerOfMass_;
-		Platform =(int)Application.platform;
+		Platform =Application.platform;
 		hudCameraObj = GameObject.Find("HudCamera"); 
 		hudScript = (HudCameraScript) hudCameraObj.GetComponent("HudCameraScript");
 		for (int i = 0; i < frontWheels.Length; i++){
@@ -63,7 +63,7 @@ public class DriveScript : MonoBehaviour {
 		power = accelerator * enginePower * engineStart;
 		// In the editor this replaces the power above and sets steer, which is otherwise left as
 		// other scripts set it.
-		if(Platform == (int)RuntimePlatform.OSXEditor || Platform == (int)RuntimePlatform.WindowsEditor){
+		if(Platform == RuntimePlatform.OSXEditor || Platform == RuntimePlatform.WindowsEditor){
 			power = Input.GetAxis("Vertical")*enginePower;
 			steer = Input.GetAxis("Horizontal")*maxSteer;
 			
@@ -124,10 +124,10 @@ public class DriveScript : MonoBehaviour {
 
 		for (int i = 0; i < visibleWheels.Length; i++){
 
-			GameObject wheels = getVisibleWheel(i);
+			GameObject visibleWheel = getVisibleWheel(i);
 			// Multiplying rpm by 6 gives degrees per second (360 / 60). For example, 100 rpm turns
 			// the wheel 600 degrees per second.
-			wheels.transform.Rotate (busSpeed*6 * Time.deltaTime, 0, 0);
+			visibleWheel.transform.Rotate (busSpeed*6 * Time.deltaTime, 0, 0);
 		}
 
 	}
@@ -151,7 +151,6 @@ public class DriveScript : MonoBehaviour {
 	}
 	
 	WheelCollider GetCollider(int n){
-		WheelCollider Wheel = (WheelCollider)wheels[n].transform.gameObject.GetComponent("WheelCollider");
-		return Wheel;
+		return (WheelCollider)wheels[n].transform.gameObject.GetComponent("WheelCollider");
 	}
 }
