@@ -110,13 +110,13 @@ public class JoyStickObjectMovementScript : MonoBehaviour
 
 	public bool CheckRaycasting ()
 	{
-		Vector3 fwd = transform.TransformDirection (Vector3.down);
-		Vector3 up = new Vector3 (transform.position.x, transform.position.y + 0.45f, transform.position.z);
-		if (Physics.Raycast (up, fwd, out hit, 2.5f)) {
+		Vector3 down = transform.TransformDirection (Vector3.down);
+		Vector3 origin = new Vector3 (transform.position.x, transform.position.y + 0.45f, transform.position.z);
+		if (Physics.Raycast (origin, down, out hit, 2.5f)) {
 			return true;
 		}
-		Vector3 forwrd = transform.TransformDirection (Vector3.forward);
-		if (Physics.Raycast (up, forwrd, out hit, 2.5f)) {
+		Vector3 forward = transform.TransformDirection (Vector3.forward);
+		if (Physics.Raycast (origin, forward, out hit, 2.5f)) {
 			Debug.Log ("Hit Tag " + hit.transform.tag);
 			return true;
 		}

@@ -15,7 +15,7 @@ public class Level1_CivillianDestination : MonoBehaviour
 	public GameObject civillian5;
 	public GameObject civillian6;
 	public GameObject civillian7;
-	Transform lemo;
+	Transform fireTruck;
 	
 	Transform destinationCube;
 	Transform civillian_Out;
@@ -54,7 +54,7 @@ public class Level1_CivillianDestination : MonoBehaviour
 		civillian1.transform.position = civillian_Out.position + new Vector3 (0, 0, 1);
 		civillian2.transform.position = civillian_Out.position;
 
-		lemo = GameObject.Find ("firetruck").transform;
+		fireTruck = GameObject.Find ("firetruck").transform;
 
 
 		outsideCamera.SetActive (true);
@@ -105,7 +105,7 @@ public class Level1_CivillianDestination : MonoBehaviour
 		yield return new WaitForSeconds (waitTime);
 		
 		
-		outsideCamera.GetComponent<SimpleSmoothFollow> ().target = lemo;
+		outsideCamera.GetComponent<SimpleSmoothFollow> ().target = fireTruck;
 		outsideCamera.GetComponent<SimpleSmoothFollow> ().distance = 10;
 
 		civillian1.SetActive (false);

@@ -87,7 +87,7 @@ public class LevelSelectCanvasInput : MonoBehaviour
 		}
 
 		if (levelButton.tag == "13") {
-			UnityEngine.Debug.Log("ok");
+			Debug.Log("ok");
 			LockedMessage.SetActive(false);
 			next.SetActive(true);
 			back.SetActive(true);

@@ -8,14 +8,14 @@ public class TrafficMovement : MonoBehaviour {
     private NavMeshAgent agent;
     public Transform[] target;
     private bool setDest;
-    private int j;
+    private int targetIndex;
     // Use this for initialization
 	void Start () {
       
         
         agent = this.GetComponent<NavMeshAgent>();
-        // target must hold at least one entry, or indexing target[j] fails.
-        j = Random.Range(0, target.Length);
+        // target must hold at least one entry, or indexing target[targetIndex] fails.
+        targetIndex = Random.Range(0, target.Length);
         
         
         
@@ -25,7 +25,7 @@ public class TrafficMovement : MonoBehaviour {
 	void Update () {
 
         // Distance is measured from Source, not from this object's own transform.
-        newDistance = Vector3.Distance(target[j].position, Source.transform.position);
+        newDistance = Vector3.Distance(target[targetIndex].position, Source.transform.position);
         // Within 3 units of the target, a new random target is picked, and it can be the same one
         // again.
         if (newDistance <= 3)
@@ -39,7 +39,7 @@ public class TrafficMovement : MonoBehaviour {
 
             // The destination and speed are reapplied every frame. Speed is 10 on level 1, 30 on
             // levels 2 to 7 and 50 on levels 8 to 10. Other levels keep the agent's current speed.
-            agent.SetDestination(target[j].transform.position);
+            agent.SetDestination(target[targetIndex].transform.position);
             if (Constants.LevelNumber == 1)
             {
                 agent.speed = 10f;
@@ -95,7 +95,7 @@ public class TrafficMovement : MonoBehaviour {
 
     void SetNewDestination()
     {
-        j = Random.Range(0, target.Length);
+        targetIndex = Random.Range(0, target.Length);
     
     }
 }

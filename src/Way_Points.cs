@@ -8,7 +8,7 @@ public class Way_Points : MonoBehaviour {
     public float speed;
     public float turnSpeed;
     public int currentNodeIndex;
-    private Transform currentNodeTrasform;
+    private Transform currentNodeTransform;
 
     public bool isCustomStart;
 
@@ -24,7 +24,7 @@ public class Way_Points : MonoBehaviour {
         }
         else
         {
-            currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+            currentNodeTransform = path.nodes[currentNodeIndex].transform;
         }
 
     
@@ -89,7 +89,7 @@ public class Way_Points : MonoBehaviour {
         {
             currentNodeIndex = 0;
 			objectToMoveTowards = path.nodes[currentNodeIndex];
-            currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+            currentNodeTransform = path.nodes[currentNodeIndex].transform;
         }
     }
 
@@ -100,7 +100,7 @@ public class Way_Points : MonoBehaviour {
         path = path_;
         currentNodeIndex = 0;
 		objectToMoveTowards = path.nodes[currentNodeIndex];
-        currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+        currentNodeTransform = path.nodes[currentNodeIndex].transform;
         follow = false;
     }
 
@@ -117,7 +117,7 @@ public class Way_Points : MonoBehaviour {
                 Debug.Log("---->customNodeIndex:" + i);
                 currentNodeIndex = i;
 				objectToMoveTowards = path.nodes[i];
-                currentNodeTrasform = objectToMoveTowards.transform;
+                currentNodeTransform = objectToMoveTowards.transform;
                 break;
 
             }
