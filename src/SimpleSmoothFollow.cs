@@ -17,12 +17,7 @@ public class SimpleSmoothFollow : MonoBehaviour {
 	/// Runs after all Update calls, so the camera uses where the target ended up this frame.
 	/// </summary>
 	void LateUpdate () {
-		if(target == null) {}
 		if(target) {
-			// Early out if we don't have a target
-			if (!target)
-				return;
-			
 			// Calculate the current rotation angles
 		float wantedRotationAngle = target.eulerAngles.y;
 			float wantedHeight = target.position.y + height;
@@ -50,10 +45,7 @@ public class SimpleSmoothFollow : MonoBehaviour {
 		transform.position = new Vector3(transform.position.x,currentHeight,transform.position.z);
 			
 			// Always look at the target
-			transform.LookAt (target)
-
-;
+			transform.LookAt (target);
 		}
-		else {}
 	}
 }

@@ -26,7 +26,7 @@ public class TimeHandler : MonoBehaviour {
         {
             // totalTime is the bar's width fraction, and each second removes 1/totalTime1 of it.
             // Starting at 1 with totalTime1 = 60, the bar empties in 60 s.
-            totalTime = totalTime - Time.deltaTime * 1 / totalTime1;
+            totalTime = totalTime - Time.deltaTime / totalTime1;
         }
 
         // Game over triggers below 0.01 rather than 0, so the last frame's overshoot still counts.

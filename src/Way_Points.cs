@@ -42,10 +42,6 @@ public class Way_Points : MonoBehaviour {
        {
            this.gameObject.animation.Play("RunLoop");
        }
-       if (this.gameObject.name.Equals("Deer new2"))
-       {
-           this.gameObject.animation.Play("RunLoop");
-       }
        if (this.gameObject.name.Equals("Wolf"))
        {
            this.gameObject.animation.Play("Run");
