@@ -23,7 +23,7 @@ public class GamePlayController : MonoBehaviour
 	
 	GameObject playerController;
 	GameObject fireButton;
-	GameObject playerController1;
+	GameObject playerControllerBg;
 	bool pauseChk;
 	void Awake()
 	{
@@ -216,13 +216,13 @@ public class GamePlayController : MonoBehaviour
 			// Find returns null for inactive objects, so after the first frame these are null and
 			// the checks skip them.
 			playerController = GameObject.Find ("RightJoystick");
-			playerController1 = GameObject.Find ("RightJoystickBG");
+			playerControllerBg = GameObject.Find ("RightJoystickBG");
 			fireButton = GameObject.Find ("FireButton");
 			if (playerController != null) {
 				playerController.SetActive (false);
 			}
-			if (playerController1 != null) {
-				playerController1.SetActive (false);
+			if (playerControllerBg != null) {
+				playerControllerBg.SetActive (false);
 			}
 			
 			if (fireButton != null) {
@@ -265,13 +265,13 @@ public class GamePlayController : MonoBehaviour
 
 			pause.SetActive (false);
 			playerController = GameObject.Find ("RightJoystick");
-			playerController1 = GameObject.Find ("RightJoystickBG");
+			playerControllerBg = GameObject.Find ("RightJoystickBG");
 			fireButton = GameObject.Find ("FireButton");
 			if (playerController != null) {
 				playerController.SetActive (false);
 			}
-			if (playerController1 != null) {
-				playerController1.SetActive (false);
+			if (playerControllerBg != null) {
+				playerControllerBg.SetActive (false);
 			}
 			
 			if (fireButton != null) {

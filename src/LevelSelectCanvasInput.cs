@@ -77,9 +77,9 @@ public class LevelSelectCanvasInput : MonoBehaviour
 
 		levelCounter = Convert.ToInt32 (levelButton.tag);
 
-		int index = lockedLevels [levelCounter - 1];
+		int lockState = lockedLevels [levelCounter - 1];
 
-		if (index == -1 && levelButton.tag != "12" && levelButton.tag != "11") {
+		if (lockState == -1 && levelButton.tag != "12" && levelButton.tag != "11") {
 			click.Play ();
 			LockedMessage.SetActive(true);
 			next.SetActive (false);
@@ -93,8 +93,8 @@ public class LevelSelectCanvasInput : MonoBehaviour
 			back.SetActive(true);
 		}
 
-		Debug.Log ("Index Value = " + index);
-		if (index == 0 && levelButton.tag != "11") {
+		Debug.Log ("Index Value = " + lockState);
+		if (lockState == 0 && levelButton.tag != "11") {
 			if (PlayerPrefs.GetInt ("SoundValue") == 1) {
 				bgSound.Stop ();
 				btnClick.SetActive (true);
