@@ -125,7 +125,6 @@ namespace UnityEngine
 		static readonly System.Random random = new System.Random ();
 		/// <summary>The maximum is exclusive.</summary>
 		public static int Range (int min, int max) => random.Next (min, max);
-		public static float Range (float min, float max) => min + (float)random.NextDouble () * (max - min);
 	}
 
 	public struct Ray

@@ -30,7 +30,6 @@ namespace UnityEngine
 		string playing;
 
 		public void Play (string animation) => playing = animation;
-		public void Stop () => playing = null;
 		public bool IsPlaying (string name) => playing == name;
 
 		public void Stop (string name)

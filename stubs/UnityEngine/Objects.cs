@@ -187,7 +187,6 @@ namespace UnityEngine
 		public void LookAt (Transform target) => rotation = Quaternion.LookRotation (target.position - position);
 		public Transform GetChild (int index) => children [index];
 		public int GetChildCount () => children.Count;
-		public int childCount => children.Count;
 	}
 
 	[AttributeUsage (AttributeTargets.Field)]

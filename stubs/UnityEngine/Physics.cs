@@ -13,17 +13,16 @@ namespace UnityEngine
 		public bool isTrigger { get; set; }
 	}
 
-	/// <summary>An axis-aligned box at the object's world position plus center, size times the world scale.</summary>
+	/// <summary>An axis-aligned box at the object's world position, size times the world scale.</summary>
 	public class BoxCollider : Collider
 	{
-		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = new Vector3 (1, 1, 1);
 
 		internal bool live => enabled && gameObject.inScene && gameObject.activeInHierarchy;
 
 		internal (BoxCollider box, Vector3 min, Vector3 max) Bounds ()
 		{
-			Vector3 middle = transform.position + center, half = Vector3.Scale (size, transform.lossyScale) / 2;
+			Vector3 middle = transform.position, half = Vector3.Scale (size, transform.lossyScale) / 2;
 			return (this, middle - half, middle + half);
 		}
 	}
